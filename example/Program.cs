@@ -1,5 +1,4 @@
-// The game's start on the engine stand-in: it does the engine's part, building the levels, running
-// frames and pressing buttons, from one command a line on standard input.
+// The game's start: it does the engine's part on the stand-in, from one command a line of input.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -23,11 +22,11 @@ public static class Program
 		var game = new GameObject("GameController").AddComponent<GameController>();
 		game.gameObject.AddComponent<Score>();
 		game.gameObject.AddComponent<ShowAd>();
-		game.youWinText = Make("YouWinText", true).AddComponent<Text>();
-		game.pauseText = Make("PauseText", true).AddComponent<Text>();
-		game.youLoseText = Make("YouLoseText", true).AddComponent<Text>();
+		game.youWinText = new GameObject("YouWinText").AddComponent<Text>();
+		game.pauseText = new GameObject("PauseText").AddComponent<Text>();
+		game.youLoseText = new GameObject("YouLoseText").AddComponent<Text>();
 		game.youWinText.enabled = game.pauseText.enabled = game.youLoseText.enabled = false;
-		Make("ScoreLabel", true).AddComponent<Text>().text = "Score: 0";
+		new GameObject("ScoreLabel").AddComponent<Text>().text = "Score: 0";
 		game.ReplayButton = Make("ReplayButton", false);
 		game.MenuButton = Make("MenuButton", false);
 		game.PausePanel = Make("PausePanel", false);
@@ -65,7 +64,7 @@ public static class Program
 		return box;
 	}
 
-	// A fish or person, with a first child that sees one unit ahead, level, at the world yaw given.
+	// A fish or person, with a first child that looks level at the world yaw given.
 	static void Swimmer<T>(string name, float x, float z, float pitch, float yaw, float eyesYaw) where T : Component, new()
 	{
 		var body = Box(name, x, z, 1);
@@ -110,10 +109,8 @@ public static class Program
 					Application.Frame();
 			else if (words.Length > 2 && words[0] == "axis")
 				Input.axes[words[1]] = float.Parse(words[2]);
-			else if (words.Length > 1 && GameObject.Find(words[0]))
-				GameObject.Find(words[0]).SendMessage(words[1]);
-			else if (words.Length > 0)
-				Console.WriteLine("No active object " + words[0]);
+			else if (words.Length > 1)
+				GameObject.Find(words[0])?.SendMessage(words[1]);
 			Console.WriteLine(State());
 		}
 	}

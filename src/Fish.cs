@@ -53,6 +53,15 @@ public class Fish : MonoBehaviour
         Debug.Log("Fish " + gameObject.name + " Was Eating");
     }
 
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject == Shark)
+        {
+            SharkAnimator.SetBool("isAttackOnFish", true);
+            Die();
+        }
+    }
+
     void Update()
     {
         float next_position_shark = Shark.gameObject.transform.position.z;

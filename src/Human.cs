@@ -35,6 +35,15 @@ public class Human : MonoBehaviour
         Debug.Log("Human " + gameObject.name + " Was Eating");
     }
 
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject == Shark)
+        {
+            SharkAnimator.SetBool("isAttackOnHuman", true);
+            Die();
+        }
+    }
+
     void Update()
     {
         float next_position_shark = Shark.gameObject.transform.position.z;

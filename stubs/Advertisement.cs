@@ -1,5 +1,4 @@
-// Stand-in for the Unity Ads service, which is not rebuilt: every placement is ready unless a test
-// sets ready to false, and Show prints the placement.
+// Stand-in for Unity Ads: every placement is ready unless a test says not; Show prints it.
 namespace UnityEngine.Advertisements
 {
 	public static class Advertisement

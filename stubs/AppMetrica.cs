@@ -1,4 +1,4 @@
-// Stand-in for the AppMetrica analytics plug-in, which is not rebuilt: a reported event is printed.
+// Stand-in for the AppMetrica analytics plug-in: it prints each event.
 public class AppMetrica
 {
 	public static AppMetrica Instance = new AppMetrica();

@@ -1,4 +1,4 @@
-// Stand-in for the Standard Assets CharacterMotor, which FPSInputController requires and never calls.
+// Stand-in for the Standard Assets motor, which FPSInputController requires and never calls.
 public class CharacterMotor : UnityEngine.MonoBehaviour
 {
 }

@@ -1,5 +1,4 @@
-// Working replacement for the AI kit's eyes: each Update, frontHits holds what a ray from this
-// object along its forward meets within sightDistance, which the level sets.
+// Stand-in for the AI kit's eyes: each Update, frontHits holds what its forward ray meets.
 using System.Collections.Generic;
 using UnityEngine;
 

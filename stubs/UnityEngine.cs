@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine, which is not rebuilt: the members that src/ and the example call,
-// and the engine's loop, one frame of 0.02 s a call of Application.Frame().
+// Stand-in for the Unity engine: what src/ and the example call, and a loop of 0.02 s frames.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,8 +15,6 @@ namespace UnityEngine
 
 		public static implicit operator bool(Object o) => o != null && !o.destroyed;
 
-		internal static void After(float seconds, Action act) => timers.Add((time + seconds, act));
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			var from = (GameObject)original;
@@ -29,7 +26,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		public static void Destroy(Object obj, float t) => After(t, ((GameObject)obj).End);
+		public static void Destroy(Object obj, float t) => timers.Add((time + t, ((GameObject)obj).End));
 	}
 
 	public class Component : Object
@@ -58,7 +55,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void Invoke(string methodName, float time) => After(time, () => Send(methodName));
+		public void Invoke(string methodName, float time) => timers.Add((Object.time + time, () => Send(methodName)));
 	}
 
 	public class GameObject : Object
@@ -95,7 +92,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void SendMessage(string methodName) => components.ToList().ForEach(c => c.Send(methodName));
+		public void SendMessage(string methodName, params object[] args) => components.ToList().ForEach(c => c.Send(methodName, args));
 
 		internal void End()
 		{
@@ -106,7 +103,6 @@ namespace UnityEngine
 		}
 	}
 
-	// A child keeps its place and turn relative to its parent.
 	public class Transform : Component
 	{
 		Vector3 local;
@@ -207,6 +203,22 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public Vector3 size = new Vector3(1, 1, 1);
+		static HashSet<(Collider, Collider)> touching = new();
+
+		internal static List<Collider> All() => GameObject.scene.Where(g => g.live).Select(g => g.GetComponent<Collider>()).Where(c => c != null).ToList();
+
+		// Sends OnTriggerEnter(other) to both objects when two boxes begin to overlap.
+		internal static void Touch()
+		{
+			var now = new HashSet<(Collider, Collider)>();
+			foreach (var a in All())
+				foreach (var b in All())
+					if (a != b && Enumerable.Range(0, 3).All(i => Math.Abs(a.transform.position[i] - b.transform.position[i]) * 2 < a.size[i] + b.size[i]))
+						now.Add((a, b));
+			foreach (var (a, b) in now.Except(touching).ToList())
+				a.gameObject.SendMessage("OnTriggerEnter", b);
+			touching = now;
+		}
 	}
 
 	public struct RaycastHit
@@ -220,9 +232,9 @@ namespace UnityEngine
 		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance)
 		{
 			var hits = new List<RaycastHit>();
-			foreach (var c in GameObject.scene.Where(g => g.live).Select(g => g.GetComponent<Collider>()).Where(c => c != null).ToList())
+			foreach (var c in Collider.All())
 			{
-				float near = float.NegativeInfinity, far = maxDistance;
+				float near = 0, far = maxDistance;
 				for (int i = 0; i < 3; i++)
 				{
 					float lo = (c.transform.position[i] - c.size[i] / 2 - origin[i]) / direction[i], hi = (c.transform.position[i] + c.size[i] / 2 - origin[i]) / direction[i];
@@ -251,7 +263,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random random = new System.Random();
+		static System.Random random = new();
 
 		public static int Range(int min, int max) => random.Next(min, max);
 	}
@@ -270,7 +282,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static Dictionary<string, Action> levels = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
+		public static Dictionary<string, Action> levels = new(StringComparer.OrdinalIgnoreCase);
 		public static string loadedLevelName;
 
 		public static void LoadLevel(string name)
@@ -293,7 +305,10 @@ namespace UnityEngine
 					c.Send(stage == 0 ? "Awake" : "Start");
 				}
 			if (Time.timeScale != 0)
+			{
 				live.ForEach(c => c.Send("FixedUpdate"));
+				Collider.Touch();
+			}
 			live.ForEach(c => c.Send("Update"));
 			Object.time += Time.deltaTime;
 			foreach (var t in Object.timers.Where(t => t.due <= Object.time).ToList())

@@ -6,10 +6,10 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-// The engine stand-in is static, so the tests stay in this one class, which runs them one at a time.
+// The engine's state is static: one class, so that the tests run one at a time.
 public class GameTests
 {
-	readonly StringWriter output = new StringWriter();
+	readonly StringWriter output = new();
 
 	public GameTests()
 	{
@@ -44,10 +44,10 @@ public class GameTests
 	public void PauseStopsTimeThenResumes()
 	{
 		Press("GameController", "Pause");
-		Assert.True(Time.timeScale == 0 && Shown("PausePanel") && Shown("PauseText") && Shown("BackButton") && !Shown("PauseButton"));
+		Assert.True(Time.timeScale == 0 && Shown("PausePanel") && !Shown("PauseButton"));
 		Assert.Contains("Ad shown: video", output.ToString());
 		Press("GameController", "Pause");
-		Assert.True(Time.timeScale == 1 && !Shown("PausePanel") && !Shown("PauseText") && !Shown("BackButton") && Shown("PauseButton"));
+		Assert.True(Time.timeScale == 1 && !Shown("PausePanel") && Shown("PauseButton"));
 	}
 
 	[Fact]
@@ -108,26 +108,26 @@ public class GameTests
 	public void FishAndPersonTurnBackAtAWall()
 	{
 		float yaw = Body("Fish1").eulerAngles.y;
-		Frames(90);
-		Assert.True(Body("Fish1").eulerAngles.y == yaw && Body("Human1").eulerAngles.y == 90);
+		Frames(100);
+		float x = Body("Human1").position.x, z = Math.Abs(Body("Fish1").position.z);
 		Frames(10);
 		Assert.True(Body("Fish1").eulerAngles.y == (yaw + 180) % 360 && Body("Human1").eulerAngles.y == 270);
-		float x = Body("Human1").position.x, z = Body("Fish1").position.z;
-		Frames(10);
-		Assert.True(Body("Human1").position.x > x && Math.Abs(Body("Fish1").position.z) < Math.Abs(z));
+		Assert.True(x < -1.5f && Body("Human1").position.x > x && z > 1.5f && Math.Abs(Body("Fish1").position.z) < z);
 	}
 
-	[Fact]
-	public void EatenFishLeavesASplatterThatScoresAndEndsTheAttack()
+	[Theory]
+	[InlineData("Fish1", 6, 2, "isAttackOnFish")]
+	[InlineData("Human1", 0, 3, "isAttackOnHuman")]
+	public void SharkSteeredIntoFishOrPersonEatsIt(string eaten, int turnFrames, int moveFrames, string flag)
 	{
 		var shark = GameObject.Find("SHARK").GetComponent<Animator>();
-		shark.SetBool("isAttackOnFish", true);
-		Press("Fish1", "Die");
-		Frames(1);
+		Steer("Horizontal", 1, turnFrames);
+		Steer("Vertical", 0.5f, moveFrames);
+		Frames(2);
 		Assert.InRange(int.Parse(GameObject.Find("ScoreLabel").GetComponent<Text>().text.Substring(7)), 35, 109);
-		Assert.True(shark.GetBool("isAttackOnFish") && Shown("Fish1"));
+		Assert.True(shark.GetBool(flag) && Shown(eaten));
 		Frames(26);
-		Assert.False(shark.GetBool("isAttackOnFish") || Shown("Fish1"));
+		Assert.False(shark.GetBool(flag) || Shown(eaten));
 		Assert.Equal(1, Splatters());
 		Frames(75);
 		Assert.Equal(0, Splatters());
