@@ -23,7 +23,7 @@ public class Fish : MonoBehaviour
     {
         Shark = GameObject.Find("SHARK");
         SharkAnimator = Shark.GetComponent<Animator>();
-        Head = transform.gameObject.transform.GetChild(0).gameObject;
+        Head = transform.GetChild(0).gameObject;
         Eyes = Head.GetComponent<TPSA_AI_Eyes>();
         RandomDirection();
     }
@@ -64,7 +64,6 @@ public class Fish : MonoBehaviour
 
     void Update()
     {
-        float next_position_shark = Shark.gameObject.transform.position.z;
         FindWall();
         ChangeRotation();
     }

@@ -19,7 +19,7 @@ public class Human : MonoBehaviour
     {
         Shark = GameObject.Find("SHARK");
         SharkAnimator = Shark.GetComponent<Animator>();
-        Head = transform.gameObject.transform.GetChild(0).gameObject;
+        Head = transform.GetChild(0).gameObject;
         // Eyes may sit on any child, not only the head.
         Eyes = GetComponentInChildren<TPSA_AI_Eyes>();
     }
@@ -46,7 +46,6 @@ public class Human : MonoBehaviour
 
     void Update()
     {
-        float next_position_shark = Shark.gameObject.transform.position.z;
         FindWall();
         ChangeRotation();
     }

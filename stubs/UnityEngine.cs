@@ -65,7 +65,6 @@ namespace UnityEngine
 		public string tag;
 		internal bool active = true;
 		public Transform transform { get; }
-		public GameObject gameObject => this;
 
 		public GameObject(string name)
 		{
