@@ -11,14 +11,14 @@ public class FPSInputController : MonoBehaviour
 
 	private void Awake()
 	{
-		this.motor = base.GetComponent<CharacterMotor>();
+		this.motor = GetComponent<CharacterMotor>();
 	}
 
 	private void Update()
 	{
-		Vector3 vector = new Vector3(0f, 0f, -Input.GetAxis("Vertical"));
+		Vector3 movement = new Vector3(0f, 0f, -Input.GetAxis("Vertical"));
 		// Up to 15 degrees a frame about local x, so turning speed follows frame rate.
-		base.transform.Rotate(Input.GetAxis("Horizontal") * 15f, 0f, 0f);
-		base.transform.position += base.transform.rotation * vector;
+		transform.Rotate(Input.GetAxis("Horizontal") * 15f, 0f, 0f);
+		transform.position += transform.rotation * movement;
 	}
 }

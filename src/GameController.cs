@@ -22,7 +22,7 @@ public class GameController : MonoBehaviour
 
 	private void Awake()
 	{
-		this.AdHelper = base.GetComponent<ShowAd> ();
+		this.AdHelper = GetComponent<ShowAd> ();
 	}
 
 	private void Update()
@@ -31,10 +31,10 @@ public class GameController : MonoBehaviour
 
 	public void ShowRVideo()
 	{
-		bool flag = this.AdHelper.PlayUnityVideoAd();
-		Debug.Log("RewardedVideo is show:" + flag);
+		bool isShown = this.AdHelper.PlayUnityVideoAd();
+		Debug.Log("RewardedVideo is show:" + isShown);
 		// Pauses only if the video started, freezing play behind it.
-		if(flag)
+		if(isShown)
 			{
 				this.Pause();
 			}
